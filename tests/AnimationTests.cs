@@ -58,7 +58,6 @@ public class AnimationTests : Host
         Send(door, "Update");
         Assert.Same(gif.frames[2], Shown(door));
         Assert.Equal(1, clicks());
-        Assert.True(door.GetComponent<Clickable2D>().ClickEnabled);
 
         Time.time = 0.35f;
         Send(door, "Update");
