@@ -30,8 +30,9 @@ foreach (GameObject item in items)
 }
 
 GameObject door = new GameObject("door");
-door.AddComponent<Clickable2D>().ClickEnabled = false;
-door.GetComponent<Clickable2D>().Clicked += () => Console.WriteLine("door: click handed on to the flowchart");
+Clickable2D clickable = door.AddComponent<Clickable2D>();
+clickable.ClickEnabled = false;
+clickable.Clicked += () => Console.WriteLine("door: click handed on to the flowchart");
 WaitForInventory wait = door.AddComponent<WaitForInventory>();
 wait.waitingFor = items;
 wait.inventoryObj = inventory.gameObject;
