@@ -26,6 +26,7 @@ public class ChangeTexture : MonoBehaviour
     void OnCollisionEnter2D()
     {
         time = Time.time;
+        PrevInd = 0;
     }
 
     /// <summary>

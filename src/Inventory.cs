@@ -57,7 +57,7 @@ public class Inventory : MonoBehaviour
             }
 
             // Vertical camera moves keep the panel on screen; only then is the stored camera
-            // position brought up to date.
+            // y brought up to date.
             if (previousPositionCamera.y != Camera.main.transform.position.y && previousPositionCamera.x == Camera.main.transform.position.x)
             {
                 SetPosition();
@@ -75,6 +75,8 @@ public class Inventory : MonoBehaviour
             {
                 able = true;
             }
+            // The stored x follows the camera, so the key works again once a sideways move stops.
+            previousPositionCamera.x = Camera.main.transform.position.x;
         }
     }
 }

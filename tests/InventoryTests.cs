@@ -56,7 +56,7 @@ public class InventoryTests : Host
     }
 
     [Fact]
-    public void SidewaysMoveHidesThePanelAndBlocksTheKeyUntilTheCameraIsBack()
+    public void SidewaysMoveHidesThePanelAndBlocksTheKeyUntilTheCameraStops()
     {
         Frame(KeyCode.I);
         Camera.main.transform.position = new Vector3(3f, 0f, -10f);
@@ -67,10 +67,9 @@ public class InventoryTests : Host
         Assert.False(panel.activeSelf);
         Assert.Equal(before, panel.transform.position);
 
-        Camera.main.transform.position = new Vector3(0f, 0f, -10f);
-        Frame();
         Frame(KeyCode.I);
         Assert.True(panel.activeSelf);
+        Near(TopCentre(), panel.transform.position);
     }
 
     [Fact]

@@ -82,7 +82,13 @@ public class MoveTests : Host
         Assert.Same(change.frames[1], Shown(target));
         Assert.True(bag.letDrag);
 
-        Time.time = 1.25f;
+        Time.time = 2f;
+        Send(target, "OnCollisionEnter2D");
+        Time.time = 2.05f;
+        target.SendMessage("OnCollisionStay2D", contact);
+        Assert.Same(change.frames[0], Shown(target));
+
+        Time.time = 2.25f;
         target.SendMessage("OnCollisionStay2D", contact);
         Assert.Same(change.frames[2], Shown(target));
         Assert.Null(bag.objectsIn[0]);
