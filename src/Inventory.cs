@@ -18,9 +18,9 @@ public class Inventory : MonoBehaviour
         return inventory;
     }
     
-    public void SetInventory(GameObject[] i)
+    public void SetInventory(GameObject[] items)
     {
-        inventory = i;
+        inventory = items;
     }
     
     void Start()
