@@ -7,8 +7,6 @@ public class ToInventory : MonoBehaviour
     public bool hideObject = true;
     private Inventory inventory;
 
-    private Texture trasparensy;
-    
     void OnMouseDown()
     {
         // Fetched on each click so the Inventory only has to exist by then.
